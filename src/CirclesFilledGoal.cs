@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// Every circle must be occupied; an empty array wins.
+/// </summary>
+public class CirclesFilledGoal : MonoBehaviour
+{
+	public GameObject[] circles;
+	private bool isDone = false; 
+	
+
+	void Start()
+	{
+		InvokeRepeating ("check", 2, 1);
+	}
+
+
+	private void check()
+	{
+		foreach (GameObject c in circles)
+		{
+			if (!c.GetComponent<circleLetIn>().isOccupied)
+			{
+				return;
+			}
+		}
+
+		if (!isDone)
+		{
+			isDone = true;
+			return;
+		}
+		
+		CancelInvoke ("check");
+		FindObjectOfType<gameControl>().levelCompleted();
+	}
+}

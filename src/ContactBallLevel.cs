@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class ContactBallLevel : MonoBehaviour
+{
+    public GameObject ball;
+    bool isDone;
+
+    // Use this for initialization
+    void Start()
+    {
+        InvokeRepeating("check", 2f, 1f);
+    }
+
+    /// <summary>
+    /// Passes when the ball has any contact on two consecutive checks.
+    /// </summary>
+    void check()
+    {
+        if (ball.GetComponent<ballControl>().adjacentBalls.Count == 0) return;
+        if (!isDone) { isDone = true; return; }
+
+        CancelInvoke("check");
+        FindObjectOfType<gameControl>().levelCompleted();
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public static class ballList {
+    public static List<GameObject> balls = new List<GameObject>();
+
+    /// <summary>
+    /// Rebuilds from every tagged ball; call it after spawning so forces and holes include the
+    /// newcomer.
+    /// </summary>
+    public static void refresh()
+    {
+        balls.Clear();
+
+        GameObject[] _balls = GameObject.FindGameObjectsWithTag("ball");
+        foreach (GameObject ball in _balls)
+            balls.Add(ball);
+    }
+}
