@@ -119,13 +119,13 @@ namespace UnityEngine
 
             foreach (MonoBehaviour b in FindAll<MonoBehaviour>())
                 foreach (Coroutine c in b.coroutines.ToArray())
-                    if (c.resumeAt <= now + 1e-6 && b.coroutines.Contains(c) && !b.dead) Resume(b, c);
+                    if (c.resumeAt <= now + 1e-6 && b.coroutines.Contains(c)) Resume(b, c);
 
             foreach (MonoBehaviour b in FindAll<MonoBehaviour>())
                 foreach (var invoke in b.invokes.ToArray())
                 {
                     int i = b.invokes.IndexOf(invoke);
-                    if (invoke.at > now + 1e-6 || i < 0 || b.dead) continue;
+                    if (invoke.at > now + 1e-6 || i < 0) continue;
                     b.invokes[i] = (invoke.method, invoke.at + invoke.rate, invoke.rate);
                     Send(b, invoke.method);
                 }
@@ -146,7 +146,7 @@ namespace UnityEngine
         static void Each(string message)
         {
             foreach (MonoBehaviour b in FindAll<MonoBehaviour>())
-                if (b.started && !b.dead) Send(b, message);
+                if (b.started) Send(b, message);
         }
 
         static void MouseDown()

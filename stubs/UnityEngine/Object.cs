@@ -47,10 +47,8 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (GameObject g in Engine.objects)
-                foreach (Component c in g.components)
-                    if (c is T t && !c.dead) return t;
-            return null;
+            List<T> found = Engine.FindAll<T>();
+            return found.Count > 0 ? found[0] : null;
         }
     }
 

@@ -70,17 +70,16 @@ namespace UnityEngine
                 body.transform.position += (Vector3)(body.velocity * Engine.frameTime);
 
             List<Collider2D> colliders = Engine.FindAll<Collider2D>();
+            Rigidbody2D[] moving = colliders.ConvertAll(c => c.GetComponent<Rigidbody2D>() is Rigidbody2D body && !body.isKinematic ? body : null).ToArray();
             HashSet<(Collider2D, Collider2D)> current = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider2D a = colliders[i], b = colliders[j];
-                    Rigidbody2D ra = a.GetComponent<Rigidbody2D>(), rb = b.GetComponent<Rigidbody2D>();
-                    bool aMoves = ra != null && !ra.isKinematic, bMoves = rb != null && !rb.isKinematic;
-                    if (!aMoves && !bMoves || a.gameObject == b.gameObject || !Touch(a, b, out Vector2 normal, out float gap))
+                    if (moving[i] == null && moving[j] == null || a.gameObject == b.gameObject || !Touch(a, b, out Vector2 normal, out float gap))
                         continue;
                     current.Add(a.id < b.id ? (a, b) : (b, a));
-                    Separate(aMoves ? ra : null, bMoves ? rb : null, normal, Math.Max(0f, -gap));
+                    Separate(moving[i], moving[j], normal, Math.Max(0f, -gap));
                 }
 
             foreach ((Collider2D a, Collider2D b) in touching)
