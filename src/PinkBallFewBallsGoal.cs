@@ -19,9 +19,9 @@ public class PinkBallFewBallsGoal : MonoBehaviour
 	private void check()
 	{
 		// Once target is 1 this block is skipped, so a destroyed ball no longer blocks the win.
-		if (target == 0 && ball != null)
+		if (target == 0)
 		{
-			if (ball.GetComponent<ballControl>().type == -5)
+			if (ball != null && ball.GetComponent<ballControl>().type == -5)
 			{
 				target++;
 				FindObjectOfType<gameControl>().objectives.text = levelsControl.getObjectives(target);

@@ -102,7 +102,7 @@ public class circleLetIn : MonoBehaviour
             float distance = (transform.position - ball.transform.position).magnitude;
             float otherRadius = ball.GetComponent<ballControl>().radius;
 
-            if (distance < radius - otherRadius) return;
+            if (distance < radius - otherRadius - epsilon) return;
         }
 
         if (isOccupied)

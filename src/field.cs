@@ -29,7 +29,7 @@ public class field : MonoBehaviour
 
         clone.transform.parent = this.transform;
         // The overlay matches the field's width and starts with zero height.
-        clone.transform.localScale = new Vector3(transform.localScale.x, 0f, transform.localScale.z);
+        clone.transform.localScale = new Vector3(1f, 0f, 1f);
         clone.transform.localPosition = Vector3.zero;
         clone.GetComponent<Renderer>().sortingOrder = 1;
     }
@@ -85,7 +85,7 @@ public class field : MonoBehaviour
                 type = 4;
             else if (type == 4)
                 type = 3;
-            clone.transform.localScale = new Vector3(transform.localScale.x, 0f, transform.localScale.z);
+            clone.transform.localScale = new Vector3(1f, 0f, 1f);
             setColor();
         }
         else

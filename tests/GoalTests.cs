@@ -128,6 +128,13 @@ public class GoalTests
         Engine.Seconds(2f);
         Assert.Equal("Well done!", game.objectives.text);
 
+        GameObject red = null;
+        game = Play.Level(21, () => { Play.Goal<PinkBallFewBallsGoal>().ball = red = Scenes.Ball(2, 3f, 0f); Scenes.Ball(-5, -3f, 0f); });
+        Engine.Seconds(1f);
+        game.removeBall(red);
+        Engine.Seconds(4f);
+        Assert.Equal("Pink the red/orange ball", game.objectives.text);
+
         GameObject wrong = null;
         Play.Level(32, () =>
         {

@@ -76,6 +76,12 @@ public class PhysicsTests
         Engine.Seconds(0.5f);
         Assert.False(circle.isOccupied);
         Assert.Equal(0, circle.occupantType);
+
+        game = Play.Level(8, () => { hole = Scenes.Hole(0f, 0f, 0.6f); Scenes.Ball(1, 0.08f, 0f); other = Scenes.Ball(1, 3f, 0f); });
+        Engine.Seconds(0.5f);
+        game.removeBall(other);
+        for (int i = 0; i < 50; i++, Engine.Frames(1))
+            Assert.Equal(1, hole.GetComponent<circleLetIn>().occupantType);
     }
 
     [Fact]
