@@ -3,10 +3,6 @@ using System.Collections;
 
 public class field : MonoBehaviour
 {
-    /// <summary>
-    /// The unit y axis, so the overlay grows in height only.
-    /// </summary>
-    Vector3 y = new Vector3(0f, 1f, 0f);
     public int type;
     static float animDelay = 0.01f;
     static float animStep = 0.1f;
@@ -72,7 +68,7 @@ public class field : MonoBehaviour
     /// </summary>
     IEnumerator changeColor()
     {
-        clone.transform.localScale += animStep * y;
+        clone.transform.localScale += animStep * Vector3.up;
         cloneColor.a += animStep;
         clone.GetComponent<SpriteRenderer>().color = cloneColor;
         yield return new WaitForSeconds(animDelay);
