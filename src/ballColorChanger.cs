@@ -3,8 +3,8 @@ using System.Collections;
 
 public class ballColorChanger : MonoBehaviour
 {
-    GameObject clone;
-    Color cloneColor;
+    GameObject overlay;
+    Color overlayColor;
     static float animDelay = 0.01f;
     static float animStep = 0.1f;
 
@@ -18,7 +18,7 @@ public class ballColorChanger : MonoBehaviour
             gameObject.GetComponent<Rigidbody2D>().isKinematic = true;
         }
 
-        setupClone();
+        setupOverlay();
         setColor();
     }
 
@@ -26,16 +26,16 @@ public class ballColorChanger : MonoBehaviour
     /// A child overlay sorted above the ball; it starts at zero scale and grows during a tap to
     /// show the flip.
     /// </summary>
-    void setupClone()
+    void setupOverlay()
     {
-        clone = new GameObject();
-        clone.AddComponent<SpriteRenderer>();
-        clone.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("charge_sprite");
+        overlay = new GameObject();
+        overlay.AddComponent<SpriteRenderer>();
+        overlay.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("charge_sprite");
         
-        clone.transform.parent = this.transform;
-        clone.transform.localScale = Vector3.zero;
-        clone.transform.localPosition = Vector3.zero;
-        clone.GetComponent<Renderer>().sortingOrder = 1;
+        overlay.transform.parent = this.transform;
+        overlay.transform.localScale = Vector3.zero;
+        overlay.transform.localPosition = Vector3.zero;
+        overlay.GetComponent<Renderer>().sortingOrder = 1;
     }
 
     void setColor ()
@@ -44,36 +44,36 @@ public class ballColorChanger : MonoBehaviour
         {
             case 1:
                 gameObject.GetComponent<SpriteRenderer>().color = colors.black;
-                cloneColor = colors.gray;
+                overlayColor = colors.gray;
                 break;
 
             case -1:
                 gameObject.GetComponent<SpriteRenderer>().color = colors.gray;
-                cloneColor = colors.black;
+                overlayColor = colors.black;
                 break;
 
             case 2:
                 gameObject.GetComponent<SpriteRenderer>().color = colors.red;
-                cloneColor =  colors.orange;
+                overlayColor =  colors.orange;
                 break;
 
             case -2:
                 gameObject.GetComponent<SpriteRenderer>().color = colors.orange;
-                cloneColor = colors.red;
+                overlayColor = colors.red;
                 break;
 
             case -5:
                 gameObject.GetComponent<SpriteRenderer>().color =  colors.pink;
-                cloneColor =  colors.violet;
+                overlayColor =  colors.violet;
                 break;
 
             case 5:
                 gameObject.GetComponent<SpriteRenderer>().color =  colors.violet;
-                cloneColor =  colors.pink;
+                overlayColor =  colors.pink;
                 break;
         }
         // The overlay always starts fully transparent, and each animation step raises its alpha.
-        cloneColor.a = 0f;
+        overlayColor.a = 0f;
     }
 
     void OnMouseDown()
@@ -87,7 +87,7 @@ public class ballColorChanger : MonoBehaviour
     void OnDestroy ()
     {
         StopAllCoroutines();
-        Destroy(clone);
+        Destroy(overlay);
     }
 
     /// <summary>
@@ -97,15 +97,15 @@ public class ballColorChanger : MonoBehaviour
     /// </summary>
     IEnumerator changeColor ()
     {
-        clone.transform.localScale += animStep * Vector3.one;
-        cloneColor.a += animStep;
-        clone.GetComponent<SpriteRenderer>().color = cloneColor;
+        overlay.transform.localScale += animStep * Vector3.one;
+        overlayColor.a += animStep;
+        overlay.GetComponent<SpriteRenderer>().color = overlayColor;
         yield return new WaitForSeconds(animDelay);
 
-        if (clone.transform.localScale.x > 1f)
+        if (overlay.transform.localScale.x > 1f)
         {
             GetComponent<ballControl>().type *= -1;
-            clone.transform.localScale = Vector3.zero;
+            overlay.transform.localScale = Vector3.zero;
             setColor();
         }
         else

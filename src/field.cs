@@ -7,27 +7,27 @@ public class field : MonoBehaviour
     static float animDelay = 0.01f;
     static float animStep = 0.1f;
 
-    GameObject clone;
-    Color cloneColor;
+    GameObject overlay;
+    Color overlayColor;
 
     // Use this for initialization
     void Start()
     {
-        setupClone();
+        setupOverlay();
         setColor();
     }
 
-    void setupClone()
+    void setupOverlay()
     {
-        clone = new GameObject();
-        clone.AddComponent<SpriteRenderer>();
-        clone.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("field");
+        overlay = new GameObject();
+        overlay.AddComponent<SpriteRenderer>();
+        overlay.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("field");
 
-        clone.transform.parent = this.transform;
+        overlay.transform.parent = this.transform;
         // The overlay matches the field's width and starts with zero height.
-        clone.transform.localScale = new Vector3(1f, 0f, 1f);
-        clone.transform.localPosition = Vector3.zero;
-        clone.GetComponent<Renderer>().sortingOrder = 1;
+        overlay.transform.localScale = new Vector3(1f, 0f, 1f);
+        overlay.transform.localPosition = Vector3.zero;
+        overlay.GetComponent<Renderer>().sortingOrder = 1;
     }
 
     void setColor()
@@ -36,22 +36,22 @@ public class field : MonoBehaviour
         {
             case 2:
                 gameObject.GetComponent<SpriteRenderer>().color = colors.red;
-                cloneColor = colors.orange;
+                overlayColor = colors.orange;
                 break;
 
             case -2:
                 gameObject.GetComponent<SpriteRenderer>().color = colors.orange;
-                cloneColor = colors.red;
+                overlayColor = colors.red;
                 break;
 
             case 3:
                 gameObject.GetComponent<SpriteRenderer>().color = colors.green;
-                cloneColor = colors.brown;
+                overlayColor = colors.brown;
                 break;
 
             case 4:
                 gameObject.GetComponent<SpriteRenderer>().color =  colors.brown;
-                cloneColor = colors.green;
+                overlayColor = colors.green;
                 break;
         }
     }
@@ -68,12 +68,12 @@ public class field : MonoBehaviour
     /// </summary>
     IEnumerator changeColor()
     {
-        clone.transform.localScale += animStep * Vector3.up;
-        cloneColor.a += animStep;
-        clone.GetComponent<SpriteRenderer>().color = cloneColor;
+        overlay.transform.localScale += animStep * Vector3.up;
+        overlayColor.a += animStep;
+        overlay.GetComponent<SpriteRenderer>().color = overlayColor;
         yield return new WaitForSeconds(animDelay);
 
-        if (clone.transform.localScale.y > 1f)
+        if (overlay.transform.localScale.y > 1f)
         {
             if (type == 2 || type == -2)
                 type *= -1;
@@ -81,7 +81,7 @@ public class field : MonoBehaviour
                 type = 4;
             else if (type == 4)
                 type = 3;
-            clone.transform.localScale = new Vector3(1f, 0f, 1f);
+            overlay.transform.localScale = new Vector3(1f, 0f, 1f);
             setColor();
         }
         else
