@@ -22,7 +22,7 @@ public class circleLetIn : MonoBehaviour
     /// Limits the flashing. Up, down, up runs, and the counter reaches 2 at full alpha, so a filled
     /// hole ends lit.
     /// </summary>
-    int beenHere;
+    int flashCount;
 
     // Use this for initialization
     void Start ()
@@ -43,7 +43,7 @@ public class circleLetIn : MonoBehaviour
         if (color.a < 1f)
             StartCoroutine(lightUp());
         else
-            if (beenHere++ < 2)
+            if (flashCount++ < 2)
             StartCoroutine(lightDown());
     }
 
@@ -56,7 +56,7 @@ public class circleLetIn : MonoBehaviour
         if (color.a > 0.5f)
             StartCoroutine(lightDown());
         else
-            if (beenHere++ < 2)
+            if (flashCount++ < 2)
                 StartCoroutine(lightUp());
     }
 
@@ -107,7 +107,7 @@ public class circleLetIn : MonoBehaviour
 
         if (isOccupied)
         {
-            beenHere = 0;
+            flashCount = 0;
             StopAllCoroutines();
             StartCoroutine(lightDown());
             StartCoroutine(waitForFree());

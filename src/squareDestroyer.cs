@@ -11,7 +11,7 @@ public class squareDestroyer : MonoBehaviour
 
     private float animDelay = 0.01f, animStep = 0.075f;
 
-    float a;
+    float halfSize;
     bool isOccupied;
 
     // Start is called before the first frame update
@@ -22,9 +22,9 @@ public class squareDestroyer : MonoBehaviour
         {
             child.color = colors.black;
         }
-        // Half the square's width. The target point used in Update is offset by (+a, -a) from the
-        // transform position.
-        a = 0.5f * GetComponent<Renderer>().bounds.size.x;
+        // Half the square's width. The target point used in Update is offset by
+        // (+halfSize, -halfSize) from the transform position.
+        halfSize = 0.5f * GetComponent<Renderer>().bounds.size.x;
     }
 
     IEnumerator close()
@@ -70,13 +70,13 @@ public class squareDestroyer : MonoBehaviour
         foreach (GameObject ball in ballList.balls)
         {
             float r = ball.GetComponent<ballControl>().radius;
-            float deltaX = Mathf.Abs(transform.position.x + a - ball.transform.position.x);
-            float deltaY = Mathf.Abs(transform.position.y - a - ball.transform.position.y);
+            float deltaX = Mathf.Abs(transform.position.x + halfSize - ball.transform.position.x);
+            float deltaY = Mathf.Abs(transform.position.y - halfSize - ball.transform.position.y);
             // Negative epsilon lets a ball overlap the edge by 0.05 and still be swallowed. Only
             // one ball is taken per cycle, and isOccupied blocks the rest until open() finishes.
             if (!isOccupied
-                && deltaX < a - r - epsilon
-                && deltaY < a - r - epsilon)
+                && deltaX < halfSize - r - epsilon
+                && deltaY < halfSize - r - epsilon)
             {
                 // Draws the ball behind the shutters.
                 ball.GetComponent<Renderer>().sortingOrder = -2;
@@ -90,10 +90,10 @@ public class squareDestroyer : MonoBehaviour
                 StartCoroutine(close());
                 isOccupied = true;
             }
-            else if (deltaX < a + r && deltaY < a + r)
+            else if (deltaX < halfSize + r && deltaY < halfSize + r)
             {
                 Vector2 force = transform.position - ball.transform.position;
-                force += new Vector2(a, -a);
+                force += new Vector2(halfSize, -halfSize);
                 ball.GetComponent<Rigidbody2D>().velocity += force.normalized * forceFactor;
             }
         }
