@@ -13,19 +13,18 @@ public class CircleOccupantTypeGoal : MonoBehaviour
 
 	private void check()
 	{
-		// Named fail, but it turns true when any circle holds an occupant of type 3, and that is
-		// what wins.
-		bool fail = false;
+		// Type 3 is the green ball.
+		bool isGreenTrapped = false;
 
 		foreach (GameObject c in circles)
 		{
 			if (c.GetComponent<circleLetIn>().occupantType == 3)
 			{
-				fail = true;
+				isGreenTrapped = true;
 			}
 		}
 
-		if (!fail)
+		if (!isGreenTrapped)
 		{
 			return;
 		}

@@ -45,19 +45,19 @@ public class TwoBallsInSquareGoal : MonoBehaviour
 				return;
 		}
 
-		List<GameObject> bs = new List<GameObject> ();
+		List<GameObject> ballsInside = new List<GameObject> ();
 		foreach (GameObject b in ballList.balls)
 		{
 			if (isInside(b))
-				bs.Add(b);
+				ballsInside.Add(b);
 		}
 
 		// Exactly two balls must be inside; three of the same colour does not count.
-		if (bs.Count != 2)
+		if (ballsInside.Count != 2)
 			return;
 
-		if (bs[0].GetComponent<ballControl>().type != 
-		    bs[1].GetComponent<ballControl>().type)
+		if (ballsInside[0].GetComponent<ballControl>().type != 
+		    ballsInside[1].GetComponent<ballControl>().type)
 			return;
 
 		if (!isDone)

@@ -19,9 +19,9 @@ public class zombieBall : MonoBehaviour
 
     void checkAdjacent()
     {
-        foreach (GameObject tp in gameObject.GetComponent<ballControl>().adjacentBalls)
+        foreach (GameObject ball in gameObject.GetComponent<ballControl>().adjacentBalls)
         {
-            pinkIt(tp);
+            pinkIt(ball);
         }
     }
 
