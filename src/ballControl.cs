@@ -109,7 +109,7 @@ public class ballControl : MonoBehaviour
             float otherRadius = ball.GetComponent<ballControl>().radius;
 
             // Skips pairs closer than their mean radius, so 1/distance cannot blow up on overlap.
-            if (distance < +0.5f * (radius + otherRadius))
+            if (distance < 0.5f * (radius + otherRadius))
             {
                 continue;
             }
@@ -130,12 +130,10 @@ public class ballControl : MonoBehaviour
 
             // The magnitude is rounded to a whole number. For example, radii 0.25 and 0.25 give
             // 500 * 0.0625 = 31.25; at distance 2 that is 15.6, which rounds to 16.
-            totalForce += forceDir.normalized * Mathf.Round( (forceMag / distance));
+            totalForce += forceDir.normalized * Mathf.Round(forceMag / distance);
         }
 
-        Vector2 applyForce = totalForce * Time.fixedDeltaTime;
-        
-        GetComponent<Rigidbody2D>().velocity += applyForce;
+        GetComponent<Rigidbody2D>().velocity += totalForce * Time.fixedDeltaTime;
     }
 
     public void addForce(Vector2 force)

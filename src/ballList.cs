@@ -12,8 +12,7 @@ public static class ballList {
     {
         balls.Clear();
 
-        GameObject[] _balls = GameObject.FindGameObjectsWithTag("ball");
-        foreach (GameObject ball in _balls)
+        foreach (GameObject ball in GameObject.FindGameObjectsWithTag("ball"))
             balls.Add(ball);
     }
 }

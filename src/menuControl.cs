@@ -136,7 +136,7 @@ public class menuControl : MonoBehaviour
 				{
 					continue; 
 				}
-				bool isUnlocked = (current <= levelsControl.userMaxLevel)? true : false; 
+				bool isUnlocked = current <= levelsControl.userMaxLevel;
 
 				if (isUnlocked)
 				{
