@@ -66,7 +66,7 @@ public class gameControl : MonoBehaviour
 
         Destroy(GameObject.Find("refresh-icon"));
 
-        // The next button always appears at the world origin.
+        // Made at the world origin; nextButton.Start then pins it to the bottom-right corner.
         Instantiate(nextButton, Vector3.zero, Quaternion.identity);
     }
 
